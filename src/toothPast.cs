@@ -72,7 +72,7 @@ public class toothPast : MonoBehaviour
                 iTween.RotateTo(this.gameObject, iTween.Hash("z", 0f, "time", 0.02f, "easetype", "linear"));
                 this.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 3;
                 // Removing the drag keeps the brush at its rest position.
-                Destroy(this.gameObject.GetComponent<Drag_brush>());
+                Destroy(this.gameObject.GetComponent<Drag>());
                 GameObject.Find("brush sound").GetComponent<AudioSource>().Stop();
                 OncompletetoothPas();
 
