@@ -7,6 +7,7 @@ public class NextSceneScript : MonoBehaviour {
 	public void OnClickNextSceneButton(string scene)
     {
         scenename = scene;
+        ShowIntestialAdd();
         // The scene name is stored because Invoke cannot pass arguments; a second click within
         // 0.89 s overwrites it.
         Invoke("LoadScene",0.89f);

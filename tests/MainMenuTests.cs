@@ -8,8 +8,7 @@ public class MainMenuTests
     public void MainMenuResetsTheDressPlaysMusicAndLoadsTheChosenScene()
     {
         World.Reset("1MainScene");
-        World.Sprite("dress");
-        World.Sprite("dress (1)");
+        World.Sprites("dress", "dress (1)");
         var music = World.Make("bg6").AddComponent<AudioSource>();
         World.Script<BgSoundController>(music.gameObject, s => s.bgsound = music);
         var menu = World.Make("menu");
@@ -25,11 +24,14 @@ public class MainMenuTests
         Assert.Equal(2, Host.OpenedUrls.Count);
 
         next.OnClickNextSceneButton("4Bathing");
+        Assert.Equal(0, DMAD.Instance.interstitials);
+        next.OnClickNextSceneButton("3So Happy");
+        Assert.Equal(1, DMAD.Instance.interstitials);
         Host.Run(0.85f);
         Assert.Equal("1MainScene", SceneManager.GetActiveScene().name);
         Host.Run(0.1f);
-        Assert.Equal("4Bathing", SceneManager.GetActiveScene().name);
+        Assert.Equal("3So Happy", SceneManager.GetActiveScene().name);
         Assert.Null(GameObject.Find("dress"));
-        Assert.True(GameObject.Find("bg6").GetComponent<AudioSource>().isPlaying);
+        Assert.True(World.Playing("bg6"));
     }
 }

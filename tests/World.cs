@@ -8,13 +8,14 @@ using Xunit;
 /// <summary>Plays the scene's part: builds the named objects that the scripts look up.</summary>
 static class World
 {
-    /// <summary>A fresh world with a main camera and a fresh GameManager.</summary>
+    /// <summary>A fresh world with a main camera, kept through scene loads, and a fresh GameManager.</summary>
     public static void Reset(string scene = "Start")
     {
         Host.Reset(scene);
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        Make("Main Camera").tag = "MainCamera";
-        GameObject.Find("Main Camera").AddComponent<Camera>();
+        var camera = Make("Main Camera");
+        camera.tag = "MainCamera";
+        UnityEngine.Object.DontDestroyOnLoad(camera.AddComponent<Camera>());
     }
 
     public static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null)
@@ -33,9 +34,20 @@ static class World
         return r;
     }
 
-    public static AudioSource Sound(string name) => Make(name).AddComponent<AudioSource>();
+    public static void Sprites(params string[] names) => Array.ForEach(names, n => Sprite(n));
 
-    public static Sprite[] Sprites(string name, int count) => Array.ConvertAll(new Sprite[count], _ => new Sprite { name = name });
+    public static void Sounds(params string[] names) => Array.ForEach(names, n => Make(n).AddComponent<AudioSource>());
+
+    /// <summary>Sprites named name0, name1, ...</summary>
+    public static Sprite[] Art(string name, int count)
+    {
+        var art = new Sprite[count];
+        for (int i = 0; i < count; i++)
+        {
+            art[i] = new Sprite { name = name + i };
+        }
+        return art;
+    }
 
     /// <summary>Adds a script with its fields set before Awake, as a scene load does.</summary>
     public static T Script<T>(GameObject go, Action<T> set = null) where T : Component
@@ -47,5 +59,19 @@ static class World
         return script;
     }
 
+    /// <summary>Presses and releases the mouse on the named object.</summary>
+    public static void Click(string name)
+    {
+        Vector3 p = GameObject.Find(name).transform.position;
+        Host.Press(p.x, p.y);
+        Host.Release();
+    }
+
     public static string SpriteOf(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().sprite?.name;
+
+    public static bool Shown(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
+
+    public static bool Playing(string name) => GameObject.Find(name).GetComponent<AudioSource>().isPlaying;
+
+    public static Vector3 At(string name) => GameObject.Find(name).transform.position;
 }
