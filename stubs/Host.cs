@@ -145,6 +145,14 @@ public static class Host
         Frame();
     }
 
+    /// <summary>A prefab: an object outside every scene, which Instantiate copies into the active one.</summary>
+    public static GameObject Prefab(string name)
+    {
+        var prefab = new GameObject(name);
+        objects.Remove(prefab);
+        return prefab;
+    }
+
     internal static IEnumerable<Collider> Colliders()
     {
         return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>())

@@ -49,13 +49,8 @@ public class iTween : MonoBehaviour
         }
     }
 
-    /// <summary>A new tween replaces a running one of the same kind on the object.</summary>
     static void Launch(GameObject target, Kind kind, Hashtable args)
     {
-        foreach (iTween t in target.GetComponents<iTween>().Where(t => t.kind == kind))
-        {
-            Destroy(t);
-        }
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;
@@ -85,6 +80,11 @@ public class iTween : MonoBehaviour
             if (Time.time - launched < Number("delay", 0) - 1e-4f)
             {
                 return;
+            }
+            // Once started, a tween replaces those of its kind launched before it on the object.
+            foreach (iTween other in gameObject.GetComponents<iTween>().Where(o => o != this && o.kind == kind && o.launched <= launched))
+            {
+                Destroy(other);
             }
             // The first frame after the start already counts, so a very short tween ends at once.
             began = Time.time - Time.deltaTime;
