@@ -61,9 +61,8 @@ public class Drag_Generic : MonoBehaviour
             GameManager.Instance.isBathDone = true;
             GameObject.Find("fantastic you did it").GetComponent<AudioSource>().Play();
             GameManager.Instance.isGirlCleaned = true;
-            // Removes the Drag component, if one is present; this class is not removed, so the
-            // block below can run again while dragging goes on.
-            Destroy(gameObject.GetComponent<Drag>());
+            // Removes this drag from the shower, so the rinse finishes only once.
+            Destroy(gameObject.GetComponent<Drag_Generic>());
             // The shower moves up to y = 8 after the bath is done.
             iTween.MoveTo(gameObject, iTween.Hash("y", 8.0f, "speed", 3.0f, "easetype", "linear"));
             gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
