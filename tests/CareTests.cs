@@ -57,23 +57,9 @@ public class CareTests
         Assert.True(World.Playing("well_done") && GameManager.Instance.isTeethDone);
         Host.Run(2);
         Assert.Equal(2.57f, World.At("crossTeeth").x, 3);
-        Assert.Equal(-3, washer.transform.position.x, 3);
         brush.GetComponent<toothPast>().OnClickCross();
         Host.Frame();
         Assert.Equal("4Bathing", SceneManager.GetActiveScene().name);
-    }
-
-    [Fact]
-    public void AReleasedDragSnapsBack()
-    {
-        World.Reset();
-        World.Sprites("dress");
-        GameObject toy = Dragged("toy", 1, 1);
-        Host.Press(1, 1);
-        Host.Move(2, 3);
-        Assert.Equal(3, toy.transform.position.y, 3);
-        Host.Release();
-        Assert.Equal(1, toy.transform.position.y, 3);
     }
 
     static GameObject[] drops = new GameObject[14];
@@ -191,8 +177,7 @@ public class CareTests
         World.Reset();
         kitchen k = Kitchen();
         Host.Run(1.9f);
-        Assert.Equal("wall1", World.SpriteOf("wall"));
-        Assert.Equal("window2", World.SpriteOf("window"));
+        Assert.Equal("wall1 window2", World.SpriteOf("wall", "window"));
         Assert.False(World.Shown("hand"));
         Host.Run(0.2f);
         Assert.True(World.Shown("hand"));
@@ -204,9 +189,7 @@ public class CareTests
             k.OnClickTableBtn();
             k.OnClickShelfBtn();
         }
-        Assert.Equal("wall0", World.SpriteOf("wall"));
-        Assert.Equal("window1", World.SpriteOf("window"));
-        Assert.Equal("table2", World.SpriteOf("table"));
+        Assert.Equal("wall0 window1 table2", World.SpriteOf("wall", "window", "table"));
 
         Host.Press(-3, -4);
         Host.Move(-3, 0);

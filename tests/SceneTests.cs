@@ -53,8 +53,7 @@ public class SceneTests
         terraceScript terrace = Terrace();
         Host.Run(3.5f);
         Assert.True(World.Playing("Place_dirty (1)") && World.Shown("lips_g_sad") && !World.Shown("lips_g"));
-        Assert.Equal("start bg", World.SpriteOf("Bg"));
-        Assert.Equal("start floor", World.SpriteOf("floor"));
+        Assert.Equal("start bg start floor", World.SpriteOf("Bg", "floor"));
         Assert.Equal(0, World.At("dialogText").x, 3);
 
         for (int i = 0; i < 7; i++) terrace.OnclickBgBtn();
@@ -62,8 +61,7 @@ public class SceneTests
         Assert.False(GameManager.Instance.terrace);
         terrace.OnclickBgBtn();
         for (int i = 0; i < 7; i++) terrace.OnClickFloorBtn();
-        Assert.Equal("bg0", World.SpriteOf("Bg"));
-        Assert.Equal("floor0", World.SpriteOf("floor"));
+        Assert.Equal("bg0 floor0", World.SpriteOf("Bg", "floor"));
         Assert.True(GameManager.Instance.terrace);
         Host.Run(2);
         Assert.Equal(2.57f, World.At("cross").x, 3);
@@ -83,8 +81,7 @@ public class SceneTests
         Host.Frame();
         Assert.True(World.Playing(voice));
         Assert.False(World.Playing("Place_dirty (1)"));
-        Assert.Equal("bg2", World.SpriteOf("Bg"));
-        Assert.Equal("floor1", World.SpriteOf("floor"));
+        Assert.Equal("bg2 floor1", World.SpriteOf("Bg", "floor"));
     }
 
     [Theory]
@@ -103,16 +100,13 @@ public class SceneTests
         terrace.background = World.Art("bg", 7);
         terrace.floor = World.Art("floor", 6);
         Host.Run(2);
-        Assert.Equal("bg6", World.SpriteOf("Bg"));
-        Assert.Equal("floor5", World.SpriteOf("floor"));
-        Assert.Equal("gown", World.SpriteOf("dress"));
+        Assert.Equal("bg6 floor5 gown", World.SpriteOf("Bg", "floor", "dress"));
         Assert.Equal(sleepy, World.Playing("feelingSleepy"));
         Assert.Equal(x, World.At(slides).x, 3);
 
         terrace.OnclickBgBtn();
         terrace.OnClickFloorBtn();
-        Assert.Equal("bg0", World.SpriteOf("Bg"));
-        Assert.Equal("floor0", World.SpriteOf("floor"));
+        Assert.Equal("bg0 floor0", World.SpriteOf("Bg", "floor"));
     }
 
     static readonly string[] BathroomParts = { "wall", "window", "floor", "rug", "tub", "basin" };
@@ -200,17 +194,12 @@ public class SceneTests
             (room.wall, room.bed, room.bedUpper, room.lamp) = (World.Art("wall", 3), World.Art("bed", 3), World.Art("upper", 3), World.Art("lamp", 3));
         }
         Host.Frame();
-        Assert.Equal("wall1", World.SpriteOf("wall"));
-        Assert.Equal("bed2", World.SpriteOf("Bed"));
-        Assert.Equal("upper2", World.SpriteOf("bedUpper"));
+        Assert.Equal("wall1 bed2 upper2", World.SpriteOf("wall", "Bed", "bedUpper"));
         room.OnclickWallBtn();
         room.OnclickWallBtn();
         room.OnclickbadBtn();
         for (int i = 0; i < 3; i++) room.OnclickLampBtn();
-        Assert.Equal("wall0", World.SpriteOf("wall"));
-        Assert.Equal("bed0", World.SpriteOf("Bed"));
-        Assert.Equal("upper0", World.SpriteOf("bedUpper"));
-        Assert.Equal("lamp0", World.SpriteOf("lamp"));
+        Assert.Equal("wall0 bed0 upper0 lamp0", World.SpriteOf("wall", "Bed", "bedUpper", "lamp"));
 
         World.Click("lamp");
         Assert.True(lightOff.activeSelf && !lightOn.activeSelf && sleep.isPlaying && World.Playing("lampOnSound"));

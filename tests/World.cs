@@ -67,7 +67,8 @@ static class World
         Host.Release();
     }
 
-    public static string SpriteOf(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().sprite?.name;
+    /// <summary>The names of the sprites the named objects show, joined by spaces.</summary>
+    public static string SpriteOf(params string[] names) => string.Join(" ", Array.ConvertAll(names, n => GameObject.Find(n).GetComponent<SpriteRenderer>().sprite?.name));
 
     public static bool Shown(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
 
