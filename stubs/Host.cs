@@ -153,10 +153,18 @@ public static class Host
         return prefab;
     }
 
-    internal static IEnumerable<Collider> Colliders()
+    /// <summary>The enabled colliders on active objects that have a box, with their world boxes.</summary>
+    internal static List<(Collider c, Vector3 min, Vector3 max)> Boxes()
     {
-        return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>())
-            .Where(c => c.enabled && c.Bounds(out _, out _)).ToList();
+        var boxes = new List<(Collider, Vector3, Vector3)>();
+        foreach (Collider c in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+        {
+            if (c.enabled && c.Bounds(out Vector3 min, out Vector3 max))
+            {
+                boxes.Add((c, min, max));
+            }
+        }
+        return boxes;
     }
 
     static List<MonoBehaviour> Scripts() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
@@ -224,12 +232,7 @@ public static class Host
     /// <summary>Enter on the first frame two boxes overlap, Stay on the next ones, Exit when they part.</summary>
     static void Triggers()
     {
-        var boxes = new List<(Collider c, Vector3 min, Vector3 max)>();
-        foreach (Collider c in Colliders())
-        {
-            c.Bounds(out Vector3 min, out Vector3 max);
-            boxes.Add((c, min, max));
-        }
+        var boxes = Boxes();
         var now = new HashSet<(Collider, Collider)>();
         for (int i = 0; i < boxes.Count; i++)
         {
@@ -265,9 +268,8 @@ public static class Host
             Vector3 p = Input.mousePosition;
             Collider top = null;
             float nearest = float.MaxValue;
-            foreach (Collider c in Colliders())
+            foreach (var (c, min, max) in Boxes())
             {
-                c.Bounds(out Vector3 min, out Vector3 max);
                 if (p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && min.z < nearest)
                 {
                     top = c;

@@ -146,9 +146,8 @@ namespace UnityEngine
         public static Collider[] OverlapSphere(Vector3 position, float radius)
         {
             var found = new List<Collider>();
-            foreach (Collider c in Host.Colliders())
+            foreach (var (c, min, max) in Host.Boxes())
             {
-                c.Bounds(out Vector3 min, out Vector3 max);
                 var nearest = new Vector3(Math.Clamp(position.x, min.x, max.x), Math.Clamp(position.y, min.y, max.y), Math.Clamp(position.z, min.z, max.z));
                 if (Vector3.Distance(nearest, position) <= radius)
                 {
