@@ -96,6 +96,9 @@ public class toothPast : MonoBehaviour
             {
                
                    
+                // Disabling this collider first stops later Stay calls from running this completion
+                // again.
+                this.gameObject.GetComponent<BoxCollider>().enabled = false;
                 // The washer returns to GameManager.oldPos. Its drag and collider are destroyed so
                 // it cannot be used again.
                 iTween.MoveTo(GameObject.Find("washer"), iTween.Hash("position", GameManager.Instance.oldPos, "time", 1f, "easetype", "linear"));

@@ -55,8 +55,10 @@ public class CareTests
         Host.Release();
         Host.Run(0.5f);
         Assert.True(World.Playing("well_done") && GameManager.Instance.isTeethDone);
+        GameObject.Find("well_done").GetComponent<AudioSource>().Stop();
         Host.Run(2);
         Assert.Equal(2.57f, World.At("crossTeeth").x, 3);
+        Assert.False(World.Playing("well_done"));
         brush.GetComponent<toothPast>().OnClickCross();
         Host.Frame();
         Assert.Equal("4Bathing", SceneManager.GetActiveScene().name);
