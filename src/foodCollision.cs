@@ -27,15 +27,15 @@ public class foodCollision : MonoBehaviour {
             }
 
             GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
-        }
-        // Runs for any collider, not just food, as does the foodtaken count.
-        GameObject.Find("changeBtn").GetComponent<UnityEngine.UI.Button>().enabled = false;
+            // Only food turns the change button off, as StopAnimation turns it back on only for food.
+            GameObject.Find("changeBtn").GetComponent<UnityEngine.UI.Button>().enabled = false;
 
-        GameManager.Instance.foodtaken++;
-        // The next button slides in once the count passes 3, so on the fourth entry.
-        if (GameManager.Instance.foodtaken > 3)
-        {
-            iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 2.21f, "easetype", iTween.EaseType.easeOutElastic));
+            GameManager.Instance.foodtaken++;
+            // The next button slides in once the count passes 3, so on the fourth food.
+            if (GameManager.Instance.foodtaken > 3)
+            {
+                iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 2.21f, "easetype", iTween.EaseType.easeOutElastic));
+            }
         }
     }
 
