@@ -26,6 +26,7 @@ public class BedRoom : MonoBehaviour
         // Bed and bedUpper share bedcounter, so both arrays need the same length and order.
         GameObject.Find("Bed").GetComponent<SpriteRenderer>().sprite = bed[GameManager.Instance.bedcounter];
         GameObject.Find("bedUpper").GetComponent<SpriteRenderer>().sprite = bedUpper[GameManager.Instance.bedcounter];
+        GameObject.Find("lamp").GetComponent<SpriteRenderer>().sprite = lamp[GameManager.Instance.lampcounter];
         counter = 0;
     }
 
@@ -63,8 +64,7 @@ public class BedRoom : MonoBehaviour
 
     }
     /// <summary>
-    /// lampcounter is changed here but Start does not restore it, so the lamp sprite resets each
-    /// time the scene loads.
+    /// lampcounter is kept in GameManager, and Start restores the lamp sprite from it.
     /// </summary>
     public void OnclickLampBtn()
     {
