@@ -12,11 +12,14 @@ public class terrace2 : MonoBehaviour {
 	{
 		Camera.main.aspect = 0.6666667f;
 
-        // A negative counter means nothing has been chosen yet, and the scene's own sprites are
-        // kept. Both counters must be 0 or above before either one is applied.
-        if (GameManager.Instance.bgcounter >= 0 && GameManager.Instance.floorcounter >= 0)
+        // A negative counter means nothing has been chosen yet, and the scene's own sprite is
+        // kept. Each counter of 0 or above is applied on its own.
+        if (GameManager.Instance.bgcounter >= 0)
         {
             GameObject.Find("Bg").GetComponent<SpriteRenderer>().sprite = background[GameManager.Instance.bgcounter];
+        }
+        if (GameManager.Instance.floorcounter >= 0)
+        {
             GameObject.Find("floor").GetComponent<SpriteRenderer>().sprite = floor[GameManager.Instance.floorcounter];
         }
 

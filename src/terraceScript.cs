@@ -55,8 +55,8 @@ public class terraceScript : MonoBehaviour {
 	{
         Camera.main.aspect = 0.6666667f;
 
-        // Same guard as the buttons use. Any negative counter hands the whole setup to
-        // setTerracesprites.
+        // Same guard as the buttons use. Any negative counter hands the setup to
+        // setTerracesprites, and a counter already chosen is then applied over its default.
         if (GameManager.Instance.bgcounter >= 0 && GameManager.Instance.floorcounter >=0)
         {
             GameObject.Find("Bg").GetComponent<SpriteRenderer>().sprite = background[GameManager.Instance.bgcounter];
@@ -65,6 +65,14 @@ public class terraceScript : MonoBehaviour {
         else
         {
             FindObjectOfType<setTerracesprites>().setBgFloor();
+            if (GameManager.Instance.bgcounter >= 0)
+            {
+                GameObject.Find("Bg").GetComponent<SpriteRenderer>().sprite = background[GameManager.Instance.bgcounter];
+            }
+            if (GameManager.Instance.floorcounter >= 0)
+            {
+                GameObject.Find("floor").GetComponent<SpriteRenderer>().sprite = floor[GameManager.Instance.floorcounter];
+            }
 
 
 
