@@ -55,12 +55,10 @@ namespace UnityEngine
             int xi = (int)Math.Floor(x), yi = (int)Math.Floor(y);
             float fx = x - xi, fy = y - yi;
             float u = fx * fx * fx * (fx * (fx * 6 - 15) + 10), v = fy * fy * fy * (fy * (fy * 6 - 15) + 10);
-            float bottom = Blend(Gradient(xi, yi, fx, fy), Gradient(xi + 1, yi, fx - 1, fy), u);
-            float top = Blend(Gradient(xi, yi + 1, fx, fy - 1), Gradient(xi + 1, yi + 1, fx - 1, fy - 1), u);
-            return Clamp01(0.5f + Blend(bottom, top, v) * 0.70710678f);
+            float bottom = Lerp(Gradient(xi, yi, fx, fy), Gradient(xi + 1, yi, fx - 1, fy), u);
+            float top = Lerp(Gradient(xi, yi + 1, fx, fy - 1), Gradient(xi + 1, yi + 1, fx - 1, fy - 1), u);
+            return Clamp01(0.5f + Lerp(bottom, top, v) * 0.70710678f);
         }
-
-        static float Blend(float a, float b, float t) => a + (b - a) * t;
 
         static float Gradient(int ix, int iy, float dx, float dy)
         {
