@@ -75,14 +75,12 @@ namespace UnityEngine
         {
             get
             {
-                for (Transform t = transform; t != null; t = t.parent)
+                Rigidbody body = null;
+                for (Transform t = transform; t != null && body == null; t = t.parent)
                 {
-                    if (t.GetComponent<Rigidbody>() != null)
-                    {
-                        return t.GetComponent<Rigidbody>();
-                    }
+                    body = t.GetComponent<Rigidbody>();
                 }
-                return null;
+                return body;
             }
         }
 

@@ -65,14 +65,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject o in Host.objects)
-            {
-                if (o.activeInHierarchy && o.GetComponent<T>() != null)
-                {
-                    return o.GetComponent<T>();
-                }
-            }
-            return null;
+            return Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
         }
 
         public override string ToString() => name;
