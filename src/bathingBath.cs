@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public class bathingBath : MonoBehaviour {
-    int countt;
+    int dotcounter;
     Color tempclr;
     int dropcounter;
 
@@ -18,19 +18,19 @@ public class bathingBath : MonoBehaviour {
         if (col.gameObject.tag == "dot" && gameObject.name == "soap")
         {
              Destroy(col.gameObject);
-             countt = countt + 1;
+             dotcounter = dotcounter + 1;
             GameObject.Find("soap rub").GetComponent<AudioSource>().Play();
 
         }
 
         // Checked on every trigger enter, not only soap hits, so any collision after 245 dots
         // removed triggers the finish.
-        if (countt >= 245)
+        if (dotcounter >= 245)
         {
             iTween.MoveTo(GameObject.Find("shower"), iTween.Hash("x", -0.33f, "y", 4.44f, "isLocal", true, "easetype", iTween.EaseType.easeOutElastic, "speed", 2f));
             GetComponent<BoxCollider>().enabled = false;
             // Reset so later collisions do not rerun the finishing steps.
-            countt = 0;
+            dotcounter = 0;
             // Returns the soap to the position GameManager stored in oldPos.
             iTween.MoveTo(this.gameObject, iTween.Hash("position", GameManager.Instance.oldPos, "speed", 3f, "easetype", iTween.EaseType.easeInOutCirc));
             Destroy(GetComponent<Drag>());

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class toothPast : MonoBehaviour
 {
-    Color abc;
+    Color pasteColor;
 	// Use this for initialization
 	void Start () {
         // A pulsing scale hints that the brush should be dragged.
@@ -55,12 +55,12 @@ public class toothPast : MonoBehaviour
 
         if (col.gameObject.name == "teeth-clean" && this.gameObject.name == "brush")
         {
-            abc = GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color;
+            pasteColor = GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color;
             // The paste alpha rises by deltaTime/7, so going from 0 to 1 takes about 7 seconds of
             // contact. Progress is kept in the sprite colour across separate touches.
-            abc.a += Time.deltaTime / 7;
-            GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color = abc;
-            if (abc.a>=1)
+            pasteColor.a += Time.deltaTime / 7;
+            GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color = pasteColor;
+            if (pasteColor.a>=1)
             {
                 print("done");
                 // Disabling the collider first stops later Stay calls from running this completion
@@ -88,11 +88,11 @@ public class toothPast : MonoBehaviour
         {
             GameObject.Find("teeth-dirty").GetComponent<SpriteRenderer>().enabled = false;
 
-            abc = GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color;
+            pasteColor = GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color;
             // The paste fades in about 3 seconds from full alpha.
-            abc.a -= Time.deltaTime / 3;
-            GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color = abc;
-           if(abc.a <= 0)
+            pasteColor.a -= Time.deltaTime / 3;
+            GameObject.Find("tooth-paste-layer").GetComponent<SpriteRenderer>().color = pasteColor;
+           if(pasteColor.a <= 0)
             {
                
                    
