@@ -19,7 +19,7 @@ public class Dressing : MonoBehaviour
             GameObject.Find("dress").GetComponent<SpriteRenderer>().sprite = GameManager.Instance.dresssprite;
         }
     }
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
 
@@ -29,8 +29,8 @@ public class Dressing : MonoBehaviour
             // t0 can go past 1 on the last frame; Mathf.Lerp clamps it, so the position ends
             // exactly at endPosition.
             t0 += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
             yield return null;
         }
         

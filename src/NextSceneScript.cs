@@ -7,7 +7,7 @@ public class NextSceneScript : MonoBehaviour {
 	public void OnClickNextSceneButton(string scene)
     {
         scenename = scene;
-        ShowIntestialAdd();
+        ShowInterstitialAd();
         // The scene name is stored because Invoke cannot pass arguments; a second click within
         // 0.89 s overwrites it.
         Invoke("LoadScene",0.89f);
@@ -18,7 +18,7 @@ public class NextSceneScript : MonoBehaviour {
         SceneManager.LoadScene(scenename);
     }
 
-    void ShowIntestialAdd()
+    void ShowInterstitialAd()
     {
         if (scenename == "3So Happy" || scenename == "Patting_pet" || scenename == "AmbrosiaFoodMenu")
         {

@@ -115,7 +115,7 @@ public class kitchen : MonoBehaviour
    /// at endPosition. With duration 2 at 60 fps, t grows about 0.0083 per frame, which is about 120
    /// frames.
    /// </summary>
-   IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+   IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
         float t = 0f;
@@ -123,8 +123,8 @@ public class kitchen : MonoBehaviour
         {
 
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
         
